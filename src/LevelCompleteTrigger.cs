@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class LevelCompleteTrigger : MonoBehaviour
+{
+	private bool once;
+
+	private void Start()
+	{
+		this.once = false;
+	}
+
+	private void OnTriggerStay(Collider col)
+	{
+		if (col.gameObject.tag == "Truck" && !this.once)
+		{
+			base.Invoke("OtherFunc", 3f);
+			this.once = true;
+		}
+	}
+
+	private void OtherFunc()
+	{
+		GameManagerScript.Instance.LevelCompleteFunc();
+	}
+}
