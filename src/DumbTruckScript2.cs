@@ -35,8 +35,8 @@ public class DumbTruckScript2 : MonoBehaviour
 				this.jeckMud.SetActive(false);
 				this.dMud[DumbTruckScript2.count].SetActive(true);
 				DumbTruckScript2.count++;
-				// After the fifth load, control passes to the real truck; the arrow is not
-				// retargeted here.
+				// After the fifth load, control passes to the real truck, and the camera and arrow
+				// are retargeted to it.
 				if (DumbTruckScript2.count == 5)
 				{
 					UnityEngine.Debug.Log(DumbTruckScript2.count);
@@ -44,6 +44,7 @@ public class DumbTruckScript2 : MonoBehaviour
 					this.realTruck.SetActive(true);
 					base.gameObject.SetActive(false);
 					this.Cameramain.GetComponent<RCCCarCamera>().playerCar = this.realTruck.transform;
+					GameObject.Find("Arrow").GetComponent<ArrowDirection>().target = this.realTruck.transform;
 				}
 			}
 		}

@@ -101,6 +101,9 @@ public class GameManagerScript : MonoBehaviour
 			this.gearBox.gameObject.SetActive(true);
 		}
 		this.once = false;
+		this.rewardBasedVideo = RewardBasedVideoAd.Instance;
+		this.rewardBasedVideo.OnAdRewarded += this.HandleRewardBasedVideoRewarded;
+		this.RequestRewardBasedVideo();
 	}
 
 	private void Update()
@@ -109,8 +112,8 @@ public class GameManagerScript : MonoBehaviour
 		// Music toggles the sound.
 		if (this.MusicCounter == 0)
 		{
-			// With no stored "Volume" entry, GetFloat returns 0, so the music is silent.
-			this.Music_Source.volume = PlayerPrefs.GetFloat("Volume");
+			// With no stored "Volume" entry, the menu's default of 0.5 is used.
+			this.Music_Source.volume = PlayerPrefs.GetFloat("Volume", 0.5f);
 			this.Music_btn.image.sprite = this.s1;
 		}
 		else if (this.MusicCounter == 1)

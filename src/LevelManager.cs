@@ -30,8 +30,8 @@ public class LevelManager : MonoBehaviour
     void Awake()
     {
         tEffect = FindObjectOfType<TypeWriterEffect>();
-        // Reads the stored volume with no default, so 0 is used when the menu has never saved one.
-        Music.volume = PlayerPrefs.GetFloat("Volume");
+        // Reads the stored volume with the menu's default of 0.5.
+        Music.volume = PlayerPrefs.GetFloat("Volume", 0.5f);
         Cameramain = FindObjectOfType<Camera>().gameObject;
         // Level 1 clears the stored "BrickCount" so a new run does not carry over the previous
         // count.
@@ -240,5 +240,10 @@ public class LevelManager : MonoBehaviour
             tEffect.ShowText("Build temporary bridge on river with the help of containers.  ", nText.GetComponent<Text>());
             Invoke("offText", 8);
         }
+    }
+
+    void offText()
+    {
+        notifyImage.SetActive(false);
     }
 }

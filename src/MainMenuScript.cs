@@ -34,8 +34,7 @@ public class MainMenuScript : MonoBehaviour
     void Start()
     {
         Music.maxValue = 1;
-        // The default of 0.5 only applies in the menu. LevelManager reads this key with a default
-        // of 0.
+        // LevelManager and GameManagerScript read this key with the same default of 0.5.
         Music.value = PlayerPrefs.GetFloat("Volume",0.5f);
         // Stores "Arrows" on first run, so the Controls checks below and in LevelManager always
         // find a known value.

@@ -10,10 +10,14 @@ public class PipeDestinationScript : MonoBehaviour
     public GameObject forkLift;
     public GameObject[] pipes;
     /// <summary>
-    /// This is static, so it keeps its value across scene reloads in the same session. The count
-    /// &lt; 2 check then blocks any further drops.
+    /// This is static, so it is reset when each scene starts.
     /// </summary>
     public static int count;
+
+    void Start()
+    {
+        count = 0;
+    }
 
     void OnTriggerEnter(Collider col)
     {

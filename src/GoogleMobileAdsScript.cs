@@ -1,0 +1,33 @@
+using GoogleMobileAds.Api;
+using UnityEngine;
+
+/// <summary>
+/// The interstitial ads of a scene; one stands in each scene and the others reach it through Instance.
+/// </summary>
+public class GoogleMobileAdsScript : MonoBehaviour
+{
+	public static GoogleMobileAdsScript Instance;
+
+	public string interstitialAdID;
+
+	private InterstitialAd interstitial;
+
+	private void Awake()
+	{
+		GoogleMobileAdsScript.Instance = this;
+	}
+
+	public void RequestInterstitial()
+	{
+		this.interstitial = new InterstitialAd(this.interstitialAdID);
+		this.interstitial.LoadAd(new AdRequest.Builder().Build());
+	}
+
+	public void ShowInterstitial()
+	{
+		if (this.interstitial != null && this.interstitial.IsLoaded())
+		{
+			this.interstitial.Show();
+		}
+	}
+}
