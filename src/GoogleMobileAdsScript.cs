@@ -2,7 +2,7 @@ using GoogleMobileAds.Api;
 using UnityEngine;
 
 /// <summary>
-/// The interstitial ads of a scene; one stands in each scene and the others reach it through Instance.
+/// The interstitial ads of a scene, kept loaded so that one is ready to show; one stands in each scene and the others reach it through Instance.
 /// </summary>
 public class GoogleMobileAdsScript : MonoBehaviour
 {
@@ -15,6 +15,12 @@ public class GoogleMobileAdsScript : MonoBehaviour
 	private void Awake()
 	{
 		GoogleMobileAdsScript.Instance = this;
+	}
+
+	private void Start()
+	{
+		// Each scene has its own helper, so it loads the scene's first interstitial itself.
+		this.RequestInterstitial();
 	}
 
 	public void RequestInterstitial()
