@@ -2,7 +2,8 @@ using GoogleMobileAds.Api;
 using UnityEngine;
 
 /// <summary>
-/// The interstitial ads of a scene, kept loaded so that one is ready to show; one stands in each scene and the others reach it through Instance.
+/// The interstitial ads of a scene, kept loaded so that one is ready to show. One stands in each
+/// scene, and the other scripts reach it through Instance.
 /// </summary>
 public class GoogleMobileAdsScript : MonoBehaviour
 {
