@@ -7,6 +7,8 @@ public class BrickScript : MonoBehaviour
 
 	private bool craneDown;
 
+	private bool once;
+
 	private void Start()
 	{
 	}
@@ -31,10 +33,10 @@ public class BrickScript : MonoBehaviour
 		{
 			this.craneDown = true;
 		}
-		// Each layer-10 trigger entry schedules a removal, so repeated entries count this brick
-		// more than once.
-		if (col.gameObject.layer == 10)
+		// Only the first layer-10 trigger entry schedules a removal, so this brick counts once.
+		if (col.gameObject.layer == 10 && !this.once)
 		{
+			this.once = true;
 			base.Invoke("DestroyObj", 3f);
 		}
 	}

@@ -2,15 +2,18 @@ using UnityEngine;
 
 public class DestinationTruck : MonoBehaviour
 {
+	private bool once;
+
 	private void Update()
 	{
 	}
 
 	private void OnTriggerEnter(Collider col)
 	{
-		if (col.gameObject.tag == "Truck" || col.gameObject.tag == "jeck")
+		// once keeps further entries, or the vehicle's other colliders, from completing again.
+		if ((col.gameObject.tag == "Truck" || col.gameObject.tag == "jeck") && !this.once)
 		{
-			// Every entry schedules completion, and there is no guard against repeats.
+			this.once = true;
 			base.Invoke("LvlComplete", 3f);
 		}
 	}

@@ -47,7 +47,7 @@ public class OnLoadOffLoad : MonoBehaviour
                 EnableBrake = true;
             }
         }
-        else
+        else if (col.GetComponent<RCCCarControllerV2>())
         {
             RCCCarControllerV2.Instance.handbrakeInput = 1;
             RCCCarControllerV2.Instance.Brake = true;
@@ -147,7 +147,7 @@ public class OnLoadOffLoad : MonoBehaviour
             P1S.GetComponent<BoxCollider>().enabled = false;
             if (col.GetComponent<RCCCarControllerV2>())
             {
-                RCCCarControllerV2.Instance.handbrakeInput = 1;
+                RCCCarControllerV2.Instance.handbrakeInput = 0;
                 RCCCarControllerV2.Instance.Brake = false;
                 BusIsOnStop = false;
             }

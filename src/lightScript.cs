@@ -19,9 +19,9 @@ public class lightScript : MonoBehaviour
 	{
 		if (this.Impact)
 		{
-			// The step is 49e-4 / deltaTime, so it grows with frame rate: at 60 fps it is about
-			// 0.29 per frame, which takes the light from 7 to zero in about 24 frames.
-			base.gameObject.GetComponent<Light>().intensity -= 1f / Time.deltaTime * this.Sqr * 1E-04f;
+			// The fade is 0.36 * 49 = 17.64 per second, as at 60 fps before, so the light goes from
+			// 7 to zero in about 0.4 s at any frame rate.
+			base.gameObject.GetComponent<Light>().intensity -= Time.deltaTime * this.Sqr * 0.36f;
 			if (base.gameObject.GetComponent<Light>().intensity <= 0f)
 			{
 				UnityEngine.Object.Destroy(base.gameObject);

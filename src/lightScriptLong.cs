@@ -19,9 +19,9 @@ public class lightScriptLong : MonoBehaviour
 	{
 		if (this.Impact)
 		{
-			// The step is 25 * 5e-5 / deltaTime: at 60 fps it is 0.075 per frame, which takes the
-			// light from 5 to zero in about 67 frames.
-			base.gameObject.GetComponent<Light>().intensity -= 1f / Time.deltaTime * this.Sqr * 5E-05f;
+			// The fade is 0.18 * 25 = 4.5 per second, as at 60 fps before, so the light goes from 5
+			// to zero in about 1.1 s at any frame rate.
+			base.gameObject.GetComponent<Light>().intensity -= Time.deltaTime * this.Sqr * 0.18f;
 			if (base.gameObject.GetComponent<Light>().intensity <= 0f)
 			{
 				UnityEngine.Object.Destroy(base.gameObject);

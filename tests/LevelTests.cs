@@ -33,6 +33,7 @@ public class LevelTests : Play
 		{
 			Send(brick, "OnTriggerEnter", zone);
 		}
+		Send(bricks[1], "OnTriggerEnter", zone);
 		Seconds(3f);
 		Assert.Equal(33, PlayerPrefs.GetInt("BrickCount"));
 		Assert.True(bricks[0] == null);
@@ -327,7 +328,7 @@ public class LevelTests : Play
 		Assert.False(Car.Brake);
 		Send(start, "OnTriggerExit", car);
 		Assert.False(p1s.GetComponent<BoxCollider>().enabled);
-		Assert.False(OnLoadOffLoad.BusIsOnStop);
+		Assert.False(OnLoadOffLoad.BusIsOnStop || Car.Brake || Car.handbrakeInput != 0f);
 
 		Engine.RunFrames(1);
 		OnLoadOffLoad drop = p1d.GetComponent<OnLoadOffLoad>();
@@ -414,11 +415,14 @@ public class LevelTests : Play
 		Assert.Same(drop.Truck.transform, GameObject.Find("Arrow").GetComponent<ArrowDirection>().target);
 
 		DestinationTruck end = Scenes.Add<DestinationTruck>("EndZone");
+		int shown = AdsShown;
+		Send(end, "OnTriggerEnter", Body("Truck"));
 		Send(end, "OnTriggerEnter", Body("Truck"));
 		Seconds(2.9f);
 		Assert.False(Completed);
 		Seconds(0.2f);
 		Assert.True(Completed);
+		Assert.Equal(shown + 1, AdsShown);
 	}
 
 	[Fact]
@@ -551,7 +555,18 @@ public class LevelTests : Play
 		Engine.RunFrames(10);
 		Assert.InRange(blast.intensity, 0.1f, 6.9f);
 		Assert.InRange(longBlast.intensity, 0.1f, 4.9f);
+		// At half the frame time, the same game time fades the lights by the same amount.
+		Time.timeScale = 0.5f;
+		Light slowBlast = Scenes.Add<Light>("SlowBlast");
+		slowBlast.gameObject.AddComponent<lightScript>();
+		Light slowLongBlast = Scenes.Add<Light>("SlowLongBlast");
+		slowLongBlast.gameObject.AddComponent<lightScriptLong>();
+		(float fade, float longFade) = (blast.intensity, longBlast.intensity);
+		Engine.RunFrames(20);
+		Assert.Equal(fade, slowBlast.intensity, 3);
+		Assert.Equal(longFade, slowLongBlast.intensity, 3);
+		Time.timeScale = 1f;
 		Engine.RunFrames(100);
-		Assert.True(blast == null && longBlast == null);
+		Assert.True(blast == null && longBlast == null && slowBlast == null && slowLongBlast == null);
 	}
 }
