@@ -1,5 +1,4 @@
 using GoogleMobileAds.Api;
-using System;
 using UnityEngine;
 using UnityEngine.Advertisements;
 using UnityEngine.SceneManagement;
@@ -27,9 +26,9 @@ public class GameManagerScript : MonoBehaviour
 
 	private int gear;
 
-	private int n;
+	private int unlockedLevel;
 
-	private int i;
+	private int level;
 
 	public Button gearUp;
 
@@ -53,7 +52,7 @@ public class GameManagerScript : MonoBehaviour
 
 	public Text ResultText;
 
-	private bool cameraCount = true;
+	private bool cameraNear = true;
 
 	private bool AdhasShown;
 
@@ -65,19 +64,18 @@ public class GameManagerScript : MonoBehaviour
 		// Other scripts reach this manager through Instance, which is set in Start, so calls made
 		// before Start runs will fail.
 		GameManagerScript.Instance = this;
-		this.n = PlayerPrefs.GetInt("jeepLevelCompleted", 1);
-		this.i = PlayerPrefs.GetInt("Level", 1);
-		int @int = PlayerPrefs.GetInt("Level", 1);
+		this.unlockedLevel = PlayerPrefs.GetInt("jeepLevelCompleted", 1);
+		this.level = PlayerPrefs.GetInt("Level", 1);
 		// Levels 1, 2, 3 and 7 show crane controls and levels 4, 5, 9 and 10 show jack controls;
 		// other levels keep the buttons as they are in the scene.
-		if (@int == 1 || @int == 2 || @int == 3 || @int == 7)
+		if (this.level == 1 || this.level == 2 || this.level == 3 || this.level == 7)
 		{
 			this.CraneUp.SetActive(true);
 			this.CraneDown.SetActive(true);
 			this.jeckUp.SetActive(false);
 			this.jeckDown.SetActive(false);
 		}
-		else if (@int == 4 || @int == 5 || @int == 9 || @int == 10)
+		else if (this.level == 4 || this.level == 5 || this.level == 9 || this.level == 10)
 		{
 			this.CraneUp.SetActive(false);
 			this.CraneDown.SetActive(false);
@@ -140,10 +138,10 @@ public class GameManagerScript : MonoBehaviour
 		Time.timeScale = 0f;
 		// Progress is saved only when the current level is at least the highest unlocked, and only
 		// once per scene.
-		if (this.n <= this.i && !this.once)
+		if (this.unlockedLevel <= this.level && !this.once)
 		{
 			// The pre-increment stores the next level number, so it becomes unlocked.
-			PlayerPrefs.SetInt("jeepLevelCompleted", ++this.i);
+			PlayerPrefs.SetInt("jeepLevelCompleted", ++this.level);
 			this.once = true;
 		}
 		if (Advertisement.IsReady())
@@ -195,17 +193,17 @@ public class GameManagerScript : MonoBehaviour
 
 	public void Camera()
 	{
-		if (this.cameraCount)
+		if (this.cameraNear)
 		{
 			this.rccCamera.GetComponent<RCCCarCamera>().distance = 15f;
 			this.rccCamera.GetComponent<RCCCarCamera>().height = 8f;
-			this.cameraCount = false;
+			this.cameraNear = false;
 		}
 		else
 		{
 			this.rccCamera.GetComponent<RCCCarCamera>().distance = 7f;
 			this.rccCamera.GetComponent<RCCCarCamera>().height = 4f;
-			this.cameraCount = true;
+			this.cameraNear = true;
 		}
 	}
 
@@ -245,10 +243,7 @@ public class GameManagerScript : MonoBehaviour
 
 	public void RequestRewardBasedVideo()
 	{
-		string adUnitId = this.rewardedAdID;
-		RewardBasedVideoAd videoAd = this.rewardBasedVideo;
-		AdRequest.Builder builder = new AdRequest.Builder();
-		videoAd.LoadAd(builder.Build(), adUnitId);
+		this.rewardBasedVideo.LoadAd(new AdRequest.Builder().Build(), this.rewardedAdID);
 	}
 
 	public void ShowRewardedVideoAds()
@@ -262,7 +257,7 @@ public class GameManagerScript : MonoBehaviour
 		{
 			Advertisement.Show("rewardedVideo", new ShowOptions
 			{
-				resultCallback = new Action<ShowResult>(this.HandleShowResult)
+				resultCallback = this.HandleShowResult
 			});
 		}
 		else
@@ -307,8 +302,6 @@ public class GameManagerScript : MonoBehaviour
 	/// </summary>
 	public void HandleRewardBasedVideoRewarded(object sender, Reward args)
 	{
-		string type = args.Type;
-		double amount = args.Amount;
 		this.ResultText.gameObject.SetActive(true);
 		this.ResultText.text = "Great, you have been rewarded with extra time";
 		base.Invoke("Setoff", 2f);

@@ -5,19 +5,19 @@ public class LevelIconController : MonoBehaviour
 {
 	public int level;
 
-	private int n;
+	private int unlockedLevel;
 
 	private void Start()
 	{
 		// Read once at Start, so unlocks made while this scene is running are not shown.
-		this.n = PlayerPrefs.GetInt("jeepLevelCompleted", 1);
+		this.unlockedLevel = PlayerPrefs.GetInt("jeepLevelCompleted", 1);
 	}
 
 	private void Update()
 	{
 		// Levels up to the highest unlocked are clickable, and their first child, the lock, is
 		// hidden.
-		if (this.level <= this.n)
+		if (this.level <= this.unlockedLevel)
 		{
 			base.GetComponent<Button>().enabled = true;
 			if (base.transform.childCount > 0)

@@ -44,9 +44,6 @@ namespace GoogleMobileAds.Api
 
 	public class Reward : EventArgs
 	{
-		public string Type { get; set; }
-
-		public double Amount { get; set; }
 	}
 
 	/// <summary>A requested ad loads at once as a blank one when an ad unit is named, and is used up when shown.</summary>
