@@ -18,12 +18,12 @@ public class BoxScript : MonoBehaviour
 			// once.
 			if (!this.jeckBox.activeSelf)
 			{
-				base.Invoke("Func", 1f);
+				base.Invoke("PickUp", 1f);
 			}
 		}
 	}
 
-	private void Func()
+	private void PickUp()
 	{
 		// After 1 s this box is hidden and the carried box is shown in its place.
 		this.forklift.GetComponent<Animator>().Play("JeckUp");

@@ -29,14 +29,14 @@ public class CubeTrigger : MonoBehaviour
 			// The real crane is replaced by a dummy, and the truck takes over after 2 s.
 			this.dummyCrane.SetActive(true);
 			UnityEngine.Object.Destroy(this.crane);
-			base.Invoke("OtherFunc", 2f);
+			base.Invoke("HandOverTruck", 2f);
 			this.fence.GetComponent<Animator>().Play("fenceClose");
 			this.SecSphere.SetActive(true);
 			this.FirstSphere.SetActive(false);
 		}
 	}
 
-	private void OtherFunc()
+	private void HandOverTruck()
 	{
 		// The truck is held still until it is handed to the player: physics and the controller are
 		// turned on here.

@@ -33,11 +33,11 @@ public class DestinationScript : MonoBehaviour
 			this.once = true;
 			this.dalaCube.SetActive(false);
 			// 8 s gives the dump animation time to play before the level completes.
-			base.Invoke("Func", 8f);
+			base.Invoke("LevelComp", 8f);
 		}
 	}
 
-	private void Func()
+	private void LevelComp()
 	{
 		GameManagerScript.Instance.LevelCompleteFunc();
 	}

@@ -13,12 +13,12 @@ public class LevelCompleteTrigger : MonoBehaviour
 	{
 		if (col.gameObject.tag == "Truck" && !this.once)
 		{
-			base.Invoke("OtherFunc", 3f);
+			base.Invoke("LevelComp", 3f);
 			this.once = true;
 		}
 	}
 
-	private void OtherFunc()
+	private void LevelComp()
 	{
 		GameManagerScript.Instance.LevelCompleteFunc();
 	}

@@ -32,13 +32,13 @@ public class MouseLook : MonoBehaviour
 		{
 			// Yaw is read back from the current local angles each frame, so it is not clamped by
 			// minimumX or maximumX.
-			float num = base.transform.localEulerAngles.y + Input.GetAxis("Mouse X") * this.sensitivityX;
+			float rotationX = base.transform.localEulerAngles.y + Input.GetAxis("Mouse X") * this.sensitivityX;
 			this.rotationY += Input.GetAxis("Mouse Y") * this.sensitivityY;
 			// Pitch is kept in its own field and clamped, so it stays in minimumY..maximumY
 			// (default -60..60) rather than wrapping at 360.
 			this.rotationY = Mathf.Clamp(this.rotationY, this.minimumY, this.maximumY);
 			// Pitch is negated so that moving the mouse up tilts the view up.
-			base.transform.localEulerAngles = new Vector3(-this.rotationY, num, 0f);
+			base.transform.localEulerAngles = new Vector3(-this.rotationY, rotationX, 0f);
 		}
 		else if (this.axes == RotationAxes.MouseX)
 		{

@@ -16,13 +16,13 @@ public class MudScript : MonoBehaviour
             // within the one-second delay can still both queue one.
             if (!craneMud.activeSelf)
             {
-                Invoke("Func", 1);
+                Invoke("PickUp", 1);
             }
         }
         else { }
     }
 
-    void Func()
+    void PickUp()
     {
         craneMud.SetActive(true);
         gameObject.SetActive(false);
