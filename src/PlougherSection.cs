@@ -26,7 +26,7 @@ public class PlougherSection : MonoBehaviour
         if (Parent.GetComponent<RCCCarControllerV2>().speed > 1 && !Parent.GetComponent<RCCCarControllerV2>().reversing && Once && TempTriggerCheck.PerformFunction)
         {
 
-            Renderer = Instantiate(TheTrail, Parent.transform) as GameObject;
+            Renderer = Instantiate(TheTrail, Parent.transform);
             Renderer.GetComponent<TrailRenderer>().enabled = true;
             // This offset and rotation are fixed for this vehicle's model. A different model needs
             // new values here.

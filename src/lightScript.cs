@@ -12,7 +12,7 @@ public class lightScript : MonoBehaviour
 		this.Impact = true;
 		base.gameObject.GetComponent<Light>().intensity = 7f;
 		// Sqr is the signed square of the start intensity, 7 * 7 = 49.
-		this.Sqr = base.gameObject.GetComponent<Light>().intensity * base.gameObject.GetComponent<Light>().intensity * (float)((base.gameObject.GetComponent<Light>().intensity >= 0f) ? 1 : -1);
+		this.Sqr = base.gameObject.GetComponent<Light>().intensity * base.gameObject.GetComponent<Light>().intensity * Mathf.Sign(base.gameObject.GetComponent<Light>().intensity);
 	}
 
 	private void Update()

@@ -12,7 +12,7 @@ public class lightScriptLong : MonoBehaviour
 		this.Impact = true;
 		base.gameObject.GetComponent<Light>().intensity = 5f;
 		// Sqr is the signed square of the start intensity, 5 * 5 = 25.
-		this.Sqr = base.gameObject.GetComponent<Light>().intensity * base.gameObject.GetComponent<Light>().intensity * (float)((base.gameObject.GetComponent<Light>().intensity >= 0f) ? 1 : -1);
+		this.Sqr = base.gameObject.GetComponent<Light>().intensity * base.gameObject.GetComponent<Light>().intensity * Mathf.Sign(base.gameObject.GetComponent<Light>().intensity);
 	}
 
 	private void Update()

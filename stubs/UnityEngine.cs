@@ -305,6 +305,11 @@ namespace UnityEngine
 		{
 			return value < min ? min : value > max ? max : value;
 		}
+
+		public static float Sign(float f)
+		{
+			return f >= 0f ? 1f : -1f;
+		}
 	}
 
 	public static class Time
